@@ -10,7 +10,11 @@ public static class Program {
         string line;
         while (!Scene.Quit && (line = Console.ReadLine()) != null) {
             Console.WriteLine("> " + line);
-            Scene.Do(line);
+            try {
+                Scene.Do(line);
+            } catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) {
+                Console.WriteLine("cannot read the line: " + e.Message);
+            }
             Console.WriteLine(Scene.Report());
         }
     }

@@ -49,6 +49,28 @@ public abstract class SceneTest : IDisposable {
 
     protected static GameObject[] ActiveEnemies => Children(EnemiesController.Instance).Where(e => e.activeSelf).ToArray();
 
+    protected static Transform Ship => PlayerController.Instance.transform;
+
+    protected static void Put(Transform transform, float x, float y) {
+        transform.position = new Vector2(x, y);
+    }
+
+    /// <summary>
+    /// Fills the nuke count up to its border and presses the nuke.
+    /// </summary>
+    protected static void Nuke() {
+        EnemiesController.Instance.KilledToNuke = Game.EnemyNukeBorder;
+        Do("OnClickGameNukeShoot");
+    }
+
+    /// <summary>
+    /// An enemy shot fired just above the ship, and the frames it takes to land.
+    /// </summary>
+    protected static void ShootTheShip() {
+        EnemyBulletsController.Instance.ShootBullet(new Vector2(Ship.position.x, -3.2f));
+        Do("wait 0.1");
+    }
+
     protected static string Screen => Scene.Report().Split(',')[0];
 
     public void Dispose() {

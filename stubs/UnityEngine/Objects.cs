@@ -155,24 +155,34 @@ namespace UnityEngine {
     }
 
     /// <summary>
-    /// Keeps whether it plays; Play, Pause and UnPause print a line each.
+    /// Keeps whether it plays or is paused; Play, Pause and UnPause print a line when they take
+    /// effect.
     /// </summary>
     public class AudioSource : Component {
+        bool paused;
+
         public bool isPlaying { get; private set; }
 
         public void Play() {
             isPlaying = true;
+            paused = false;
             Console.WriteLine(gameObject.name + " plays");
         }
 
         public void Pause() {
-            isPlaying = false;
-            Console.WriteLine(gameObject.name + " paused");
+            if (isPlaying) {
+                isPlaying = false;
+                paused = true;
+                Console.WriteLine(gameObject.name + " paused");
+            }
         }
 
         public void UnPause() {
-            isPlaying = true;
-            Console.WriteLine(gameObject.name + " plays again");
+            if (paused) {
+                isPlaying = true;
+                paused = false;
+                Console.WriteLine(gameObject.name + " plays again");
+            }
         }
 
         public void PlayOneShot(AudioClip clip, float volumeScale) {
