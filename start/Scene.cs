@@ -106,7 +106,11 @@ public static class Scene {
             }
         }
 
-        // The nuke button waits hidden until enough kills
+        // Each button lies on its screen; the nuke button waits hidden until enough kills
+        ui.rewardObjects[0].transform.parent = ui.menuUI.transform;
+        ui.rewardObjects[1].transform.parent = ui.continueUI.transform;
+        ui.removeAdsButton.transform.parent = ui.settingsUI.transform;
+        ui.nukeButton.transform.parent = ui.gameUI.transform;
         ui.nukeButton.SetActive(false);
         Engine.Frame();
     }
@@ -193,7 +197,7 @@ public static class Scene {
     public static string Report() {
         GameController game = GameController.Instance;
         string shown = string.Join(" ", screens.Where(s => Field<GameObject>(s).activeSelf));
-        string shownButtons = string.Join(" ", buttons.Where(b => Fields<GameObject>(b).Any(o => o.activeSelf)));
+        string shownButtons = string.Join(" ", buttons.Where(b => Fields<GameObject>(b).Any(o => o.activeInHierarchy)).DefaultIfEmpty("none"));
         string status = "screen " + shown + ", score " + game.Score + ", level " + game.Level + ", lives " + game.Lives + ", buttons: " + shownButtons;
         string changed = ChangedTexts();
         return changed.Length > 0 ? status + Environment.NewLine + changed : status;
