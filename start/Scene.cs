@@ -61,10 +61,10 @@ public static class Scene {
         player.AddComponent<Animator>();
         player.AddComponent<PlayerController>();
 
-        Pool<PlayerBulletsController, PlayerBullet>("PlayerBullets", "PlayerBullet", 10, 0.1f, 0.3f);
-        Pool<EnemyBulletsController, EnemyBullet>("EnemyBullets", "EnemyBullet", 10, 0.1f, 0.3f);
-        Pool<RepairsController, Transform>("Repairs", "Repair", 3, 0.3f, 0.3f);
-        Pool<EnemyExplosion, ParticleSystem>("Explosions", "Untagged", 10, 0, 0);
+        Pool<PlayerBulletsController>("PlayerBullets", "PlayerBullet", 10, 0.1f, 0.3f, typeof(PlayerBullet));
+        Pool<EnemyBulletsController>("EnemyBullets", "EnemyBullet", 10, 0.1f, 0.3f, typeof(EnemyBullet));
+        Pool<RepairsController>("Repairs", "Repair", 3, 0.3f, 0.3f, null);
+        Pool<EnemyExplosion>("Explosions", "Untagged", 10, 0, 0, typeof(ParticleSystem));
 
         // Six rows of six, the top row first, so that the last six children are the bottom row.
         EnemiesController enemies = Make("Enemies", null, 0, 0.25f).AddComponent<EnemiesController>();
@@ -134,12 +134,12 @@ public static class Scene {
         return shield.AddComponent<BaseController>();
     }
 
-    static void Pool<TController, TItem>(string name, string tag, int count, float width, float height) where TController : Component where TItem : Component {
+    static void Pool<TController>(string name, string tag, int count, float width, float height, Type item) where TController : Component {
         GameObject pool = Make(name);
         for (int i = 0; i < count; i++) {
-            GameObject item = Make(tag, pool.transform, 0, 0, tag, width, height);
-            if (typeof(TItem) != typeof(Transform))
-                item.AddComponent<TItem>();
+            GameObject made = Make(tag, pool.transform, 0, 0, tag, width, height);
+            if (item != null)
+                made.AddComponent(item);
         }
         pool.AddComponent<TController>();
     }

@@ -91,5 +91,10 @@ namespace OnePF {
             while (pending.Count > 0)
                 pending.Dequeue()();
         }
+
+        // Answers still on their way are lost with the scene
+        void OnDisable() {
+            pending.Clear();
+        }
     }
 }
