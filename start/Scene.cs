@@ -48,8 +48,8 @@ public static class Scene {
         music.soundSource = Make("sounds", music.transform).AddComponent<AudioSource>();
         music.sounds = Enumerable.Range(0, 29).Select(i => new AudioClip { name = "sound" + i }).ToArray();
 
-        Make("LeftBorder", null, -2.8f).AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 20);
-        Make("RightBorder", null, 2.8f).AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 20);
+        Make("LeftBorder", null, -2.8f, 0, "Untagged", 0.2f, 20);
+        Make("RightBorder", null, 2.8f, 0, "Untagged", 0.2f, 20);
 
         GameController game = Make("Game").AddComponent<GameController>();
         game.leftBase = Shield(-1.8f);
@@ -196,7 +196,7 @@ public static class Scene {
     /// </summary>
     public static string Report() {
         GameController game = GameController.Instance;
-        string shown = string.Join(" ", screens.Where(s => Field<GameObject>(s).activeSelf));
+        string shown = string.Join(" ", screens.Where(s => Fields<GameObject>(s)[0].activeSelf));
         string shownButtons = string.Join(" ", buttons.Where(b => Fields<GameObject>(b).Any(o => o.activeInHierarchy)).DefaultIfEmpty("none"));
         string status = "screen " + shown + ", score " + game.Score + ", level " + game.Level + ", lives " + game.Lives + ", buttons: " + shownButtons;
         string changed = ChangedTexts();
@@ -216,10 +216,6 @@ public static class Scene {
             }
         }
         return string.Join(Environment.NewLine, lines);
-    }
-
-    static T Field<T>(string name) {
-        return (T)typeof(UIController).GetField(name).GetValue(UIController.Instance);
     }
 
     static T[] Fields<T>(string name) {
