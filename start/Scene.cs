@@ -199,8 +199,40 @@ public static class Scene {
         string shown = string.Join(" ", screens.Where(s => Fields<GameObject>(s)[0].activeSelf));
         string shownButtons = string.Join(" ", buttons.Where(b => Fields<GameObject>(b).Any(o => o.activeInHierarchy)).DefaultIfEmpty("none"));
         string status = "screen " + shown + ", score " + game.Score + ", level " + game.Level + ", lives " + game.Lives + ", buttons: " + shownButtons;
+        if (UIController.Instance.gameUI.activeSelf)
+            status += Environment.NewLine + Playfield();
         string changed = ChangedTexts();
         return changed.Length > 0 ? status + Environment.NewLine + changed : status;
+    }
+
+    /// <summary>
+    /// What the game screen would draw: the ship, the enemies, the boss, the shields' parts and
+    /// the falling repairs, at their world positions.
+    /// </summary>
+    static string Playfield() {
+        GameObject ship = PlayerController.Instance.gameObject;
+        GameObject[] enemies = Children(EnemiesController.Instance.transform).Where(e => e.activeSelf).ToArray();
+        GameObject boss = BossController.Instance.gameObject;
+        GameController game = GameController.Instance;
+        string shields = string.Join("/", new[] { game.leftBase, game.centerBase, game.rightBase }.Select(b => Children(b.transform).Count(p => p.activeSelf)));
+        string[] repairs = Children(RepairsController.Instance.transform).Where(r => r.activeSelf).Select(r => At(r)).ToArray();
+        return "playfield: " + (ship.activeSelf ? "ship x " + Number(ship.transform.position.x) : "ship gone")
+            + ", enemies " + enemies.Length + (enemies.Length > 0 ? " lowest y " + Number(enemies.Min(e => e.transform.position.y)) : "")
+            + ", boss " + (boss.activeSelf ? "at " + At(boss) : "off")
+            + ", shields " + shields
+            + ", repairs " + (repairs.Length > 0 ? "at " + string.Join(" ", repairs) : "none");
+    }
+
+    static GameObject[] Children(Transform parent) {
+        return Enumerable.Range(0, parent.childCount).Select(i => parent.GetChild(i).gameObject).ToArray();
+    }
+
+    static string At(GameObject made) {
+        return Number(made.transform.position.x) + "/" + Number(made.transform.position.y);
+    }
+
+    static string Number(float value) {
+        return value.ToString("0.00", CultureInfo.InvariantCulture);
     }
 
     static string ChangedTexts() {
