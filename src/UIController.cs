@@ -127,8 +127,8 @@ public class UIController : MonoBehaviour, IUI {
 	void Update () {
 		// ak je stlacena sipka spat, zavola sa ShowQuitScene metoda
 		if (Input.GetKeyDown(KeyCode.Escape)) {
-			// Escape is the Android back key. Each press picks a new cross-promo game and saves
-			// the current status as previous, even when the quit screen is already open.
+			// Escape is the Android back key. Each press picks a new cross-promo game; the status
+			// is saved as previous only when the quit screen is not already open.
 			ShowQuitScene ();
 		}
 
@@ -444,7 +444,9 @@ public class UIController : MonoBehaviour, IUI {
 		crossGameIndex = Random.Range (0, crossGameNames.Length);
 		crossGameText.text = crossGameNames [crossGameIndex];
 		crossGameImage.sprite = crossGameSprites [crossGameIndex];
-		GameController.Instance.PreviousGameStatus = GameController.Instance.GameStatus;
+		if (GameController.Instance.GameStatus != 7) {
+			GameController.Instance.PreviousGameStatus = GameController.Instance.GameStatus;
+		}
 		GameController.Instance.GameStatus = 7;
 		UpdateUI ();
 

@@ -157,6 +157,8 @@ public class MenuTests : SceneTest {
         Assert.Contains(UI.crossGameText.text.Split(' ')[0].ToLower(), address);
         Do("OnClickBack");
         Assert.Equal("screen menuUI", Screen);
+        Do("Escape", "Escape", "OnClickBack");
+        Assert.Equal("screen menuUI", Screen);
         Do("Escape", "OnClickQuitGame", "wait 1.4");
         Assert.False(Scene.Quit);
         Do("wait 0.2");
