@@ -14,15 +14,15 @@ public class TwitterController : MonoBehaviour {
 
 	// METODA NA ZDIEĽANIE SCORE
 	public void ShareScore() {
-		// The score is appended as plain text after the status query key. The whole string goes to
-		// Application.OpenURL, which hands it to the system.
-		string currentPath = sharePath + " I´m really rich with score " + GameController.Instance.Score + "! " + "\nPlay Trump Space Invaders -> " + gameLink;
+		// The status text, score included, is escaped after the status query key. The whole string
+		// goes to Application.OpenURL, which hands it to the system.
+		string currentPath = sharePath + System.Uri.EscapeDataString(" I´m really rich with score " + GameController.Instance.Score + "! " + "\nPlay Trump Space Invaders -> " + gameLink);
 		Application.OpenURL (currentPath);
 	}
 
 	// METODA NA ZDIEĽANIE HRY
 	public void ShareGame() {
-		string currentPath = sharePath + "Play Trump Space Invaders! " + "\nDownload link -> " + gameLink;
+		string currentPath = sharePath + System.Uri.EscapeDataString("Play Trump Space Invaders! " + "\nDownload link -> " + gameLink);
 		Application.OpenURL (currentPath);
 	}
 

@@ -126,7 +126,7 @@ public class MenuTests : SceneTest {
         Assert.Collection(opened,
             l => Assert.StartsWith("open https://www.facebook.com/dialog/feed?app_id=", l),
             l => Assert.StartsWith("open http://twitter.com/home?status=Play", l),
-            l => Assert.Contains("with score 0!", l),
+            l => Assert.Contains("with%20score%200%21", l),
             l => Assert.StartsWith("open https://play.google.com/store/apps/dev?id=", l),
             l => Assert.StartsWith("open https://www.facebook.com/", l),
             l => Assert.StartsWith("open https://twitter.com/", l),
