@@ -7,23 +7,19 @@ namespace GooglePlayGames
 
     internal class PlayGamesClientFactory
     {
-        public PlayGamesClientFactory()
-        {
-        }
-
         /// <summary>
         /// In the editor a DummyClient stands in, so no native calls are made. Every other platform
         /// gets the native client built on the Android client.
         /// </summary>
-        internal static GooglePlayGames.BasicApi.IPlayGamesClient GetPlatformPlayGamesClient(GooglePlayGames.BasicApi.PlayGamesClientConfiguration config)
+        internal static IPlayGamesClient GetPlatformPlayGamesClient(PlayGamesClientConfiguration config)
         {
             if (UnityEngine.Application.isEditor)
             {
-                GooglePlayGames.OurUtils.Logger.d("Creating IPlayGamesClient in editor, using DummyClient.");
-                return new GooglePlayGames.BasicApi.DummyClient();
+                Logger.d("Creating IPlayGamesClient in editor, using DummyClient.");
+                return new DummyClient();
             }
-            GooglePlayGames.OurUtils.Logger.d("Creating Android IPlayGamesClient Client");
-            return new GooglePlayGames.Native.NativeClient(config, new GooglePlayGames.Android.AndroidClient());
+            Logger.d("Creating Android IPlayGamesClient Client");
+            return new NativeClient(config, new AndroidClient());
         }
     }
 }

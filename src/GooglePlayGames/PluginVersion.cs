@@ -29,9 +29,5 @@ namespace GooglePlayGames
         public const int MinGmsCoreVersionCode = 8487000;
 
         public const string PlayServicesVersionConstraint = "10.0.1";
-
-        public PluginVersion()
-        {
-        }
     }
 }
