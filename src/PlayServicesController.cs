@@ -39,7 +39,7 @@ public class PlayServicesController : MonoBehaviour {
     }
 
     private void SendBestScore(int bestScore) {
-        GooglePlayGames.PlayGamesPlatform.Instance.ReportScore((long)bestScore,
+        GooglePlayGames.PlayGamesPlatform.Instance.ReportScore(bestScore,
         "LEADERBOARD_TOP_SCORE_ID", (bool success) => {
         });
     }
